@@ -1,0 +1,10 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty panel component.
+/// </summary>
+public class AchievementPanel : MonoBehaviour {
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This type has no fields or logic and only tags a GameObject.
+/// </summary>
+public class MinimapPanel : MonoBehaviour {
+}
