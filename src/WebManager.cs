@@ -97,7 +97,7 @@ public class WebManager : CustomUnitySingletonPersistent<WebManager>
 	{
 		// Cast to int so any non-zero cobrand counts as a partner build.
 		string cobrandSources = (int)cobrand == 0 ? "simple" : "cobrand";
-		Utils.OpenURL(moreGamesUrl +
+		UtilParking.OpenURL(moreGamesUrl +
 	  		            "?utm_campaign="+CustomUnitySingletonPersistent<LocalDataManager>.Instance.appNameTitle.Replace(" ","_")
 	  		              +"&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content="+cobrandSources+"|"+gameZone);
 	}
@@ -105,7 +105,7 @@ public class WebManager : CustomUnitySingletonPersistent<WebManager>
 	public void cobrandClick()
 	{
 		// Opens the URL at the enum's index; for simple and myPlayYard that entry is empty.
-		Utils.OpenURL(cobrandUrls[(int)cobrand]);
+		UtilParking.OpenURL(cobrandUrls[(int)cobrand]);
 	}
 
 	

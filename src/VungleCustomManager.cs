@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Empty: only InMobiCustomManager's singleton type argument.
+public class VungleCustomManager : MonoBehaviour {
+}
