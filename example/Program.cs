@@ -122,8 +122,8 @@ public static class Player {
 		if (GameHud.Instance != null && GameHud.Instance.gameObject.activeInHierarchy) {
 			var trailer = GameHud.Instance.trailerCar.transform;
 			var spot = CustomUnitySingleton<LevelContainer>.Instance.currentLevel.currentSpot;
-			lines.Add(string.Format(CultureInfo.InvariantCulture, "  Trailer at {0:F1} {1:F1} facing {2:F0}; {3} at {4:F1} {5:F1} facing {6:F0}",
-				trailer.position.x, trailer.position.z, trailer.eulerAngles.y, spot.name, spot.transform.position.x, spot.transform.position.z, spot.transform.eulerAngles.y));
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "  Hearts {7}; trailer at {0:F1} {1:F1} facing {2:F0}; {3} at {4:F1} {5:F1} facing {6:F0}",
+				trailer.position.x, trailer.position.z, trailer.eulerAngles.y, spot.name, spot.transform.position.x, spot.transform.position.z, spot.transform.eulerAngles.y, GameHud.Instance.health));
 		}
 		return string.Join(Environment.NewLine, lines);
 	}

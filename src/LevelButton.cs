@@ -44,11 +44,11 @@ public class LevelButton : MonoBehaviour {
 	void Update() {
 		if (PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("video")) {
 			// For a later level, the unlock offer shows only while the previous level is open and
-			// the next one is still locked.
+			// this one is still locked.
 			if (localIndex > 0) {
 				unlockButton.SetActive(PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("video") && 
 				                       DataManager.Instance.isLevelActive(DataManager.Instance.currentPack, localIndex - 1) && 
-				                       !DataManager.Instance.isLevelActive(DataManager.Instance.currentPack, localIndex + 1));
+				                       !DataManager.Instance.isLevelActive(DataManager.Instance.currentPack, localIndex));
 			}
 			else if (localIndex == 0 && DataManager.Instance.currentPack > 0) {
 				unlockButton.SetActive(PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("video"));

@@ -9,7 +9,7 @@ using Newtonsoft.Json.Linq;
 public class LocalDataManager : CustomUnitySingletonPersistent<LocalDataManager> {
 	public const int adCodesSheet = 5;
 
-	public string spreadsheetId = "truck-trailer-parking";
+	public string spreadsheetId = "parking-game";
 	public string spreadsheetPass = "bundled";
 
 	public LocalDataObject localData = new LocalDataObject();
