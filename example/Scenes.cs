@@ -161,7 +161,7 @@ public static class Scenes {
 		item.localPriceLabel = label("Price", item.transform);
 		item.icon = make<ImageArray>("Icon", item.transform);
 		item.icon.gameObject.AddComponent<Image>();
-		item.icon.sprites = new[] { new Sprite { name = "diamonds" }, new Sprite { name = "video" } };
+		item.icon.sprites = Enumerable.Range(0, 4).Select(i => new Sprite { name = "icon " + i }).ToArray();
 		item.bottomText = label("Bottom", item.transform, "Best value").gameObject;
 		item.videoText = label("VideoText", item.transform, "Watch a video").gameObject;
 		storePanel.buttonsDiamondsTable = make<UIDynamicTable>("Items", storePanel.transform);

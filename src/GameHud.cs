@@ -218,7 +218,9 @@ public class GameHud : CustomUnitySingleton<GameHud> {
 		// After a continue, three stars can no longer be earned.
 		hasGameContinued = true;
 		currentState = ParkingState.Game;
-		failPanel.playTween(false);
+		failPanel.playTween(false, null, delegate(GameObject obj) {
+			obj.SetActive(false);
+		});
 		CustomUnitySingleton<UserInterface>.Instance.setNewBasePanel(hudPanel);
 	}
 

@@ -9,9 +9,9 @@ public static class Utils {
 	const float tweenTime = 0.25f;
 
 	/// <summary>
-	/// The visibility last asked of setVisibleTween, by object.
+	/// Whether the last tween played on each object shows or hides it.
 	/// </summary>
-	static readonly Dictionary<GameObject, bool> visibleTweens = new Dictionary<GameObject, bool>();
+	static readonly Dictionary<GameObject, bool> shownStates = new Dictionary<GameObject, bool>();
 
 	/// <summary>
 	/// Sets a public field by name, converting the value to the field's type; an unknown name is ignored.
@@ -41,6 +41,7 @@ public static class Utils {
 	/// Activates go and scales it to full size (show) or to zero (hide); hiding does not deactivate it.
 	/// </summary>
 	public static void playTween(this GameObject go, bool show, float? time = null, Action<GameObject> onEnd = null) {
+		shownStates[go] = show;
 		go.transform.DOKill();
 		go.SetActive(true);
 		go.transform.DOScale(show ? Vector3.one : Vector3.zero, time ?? tweenTime).OnComplete(() => {
@@ -50,8 +51,16 @@ public static class Utils {
 		});
 	}
 
+	/// <summary>
+	/// Active and not hidden by its last tween, so an object switched on while it hides is still hidden.
+	/// </summary>
+	static bool isShown(GameObject go) {
+		bool shown;
+		return go.activeSelf && (!shownStates.TryGetValue(go, out shown) || shown);
+	}
+
 	public static void setActiveTween(this GameObject go, bool value, bool force = false) {
-		if (go.activeSelf == value && !force) {
+		if (isShown(go) == value && !force) {
 			return;
 		}
 		if (value) {
@@ -63,12 +72,9 @@ public static class Utils {
 	}
 
 	public static void setVisibleTween(this GameObject go, bool value, bool force = false) {
-		bool asked;
-		bool visible = go.activeSelf && (!visibleTweens.TryGetValue(go, out asked) || asked);
-		if (visible == value && !force) {
+		if (isShown(go) == value && !force) {
 			return;
 		}
-		visibleTweens[go] = value;
 		playTween(go, value);
 	}
 }
