@@ -49,6 +49,12 @@ public static class Scenes {
 		return panel;
 	}
 
+	static T panel<T>(string name, Transform parent) where T : Component {
+		var panel = make<T>(name, parent, false);
+		panels.Add(panel.gameObject);
+		return panel;
+	}
+
 	static GameObject[] many(int count, System.Func<int, GameObject> make) {
 		return Enumerable.Range(0, count).Select(make).ToArray();
 	}
@@ -90,18 +96,14 @@ public static class Scenes {
 		var title = make<Titlescreen>("Titlescreen", ui.transform, false);
 		var menu = panel("Menu", title.transform);
 		title.menuPanel = menu;
-		var levelSelect = make<LevelSelect>("LevelSelect", title.transform, false);
-		panels.Add(levelSelect.gameObject);
-		var settings = make<Settings>("Settings", title.transform, false);
-		panels.Add(settings.gameObject);
-		var help = make<TutorialPanel>("Help", title.transform, false);
-		panels.Add(help.gameObject);
+		var levelSelect = panel<LevelSelect>("LevelSelect", title.transform);
+		var settings = panel<Settings>("Settings", title.transform);
+		var help = panel<TutorialPanel>("Help", title.transform);
 		var web = CustomUnitySingletonPersistent<WebManager>.Instance;
 		help.moreGamesObject = button("More Games", help.transform, () => web.moreGamesClick("tutorial"));
 		help.moreGamesObject2 = button("Partner Games", help.transform, web.cobrandClick);
 		button("Exit", help.transform, help.clickExit);
-		var storePanel = make<StorePanel>("Store", ui.transform, false);
-		panels.Add(storePanel.gameObject);
+		var storePanel = panel<StorePanel>("Store", ui.transform);
 
 		button("Play", menu.transform, () => ui.goToPanel(levelSelect.gameObject));
 		button("Store", menu.transform, () => ui.goToPanel(storePanel.gameObject));
@@ -247,8 +249,7 @@ public static class Scenes {
 		button("Restart", pause.transform, hud.restartClick);
 		button("Abandon", pause.transform, hud.clickAbandonLevel);
 
-		var fail = make<FailPanel>("FailPanel", hud.transform, false);
-		panels.Add(fail.gameObject);
+		var fail = panel<FailPanel>("FailPanel", hud.transform);
 		hud.failPanel = fail.gameObject;
 		fail.titleLabel = label("Title", fail.transform);
 		fail.timeTargetLabel = label("Target", fail.transform);
@@ -261,8 +262,7 @@ public static class Scenes {
 		button("Menu", fail.transform, hud.menuClick);
 		button("Levels", fail.transform, hud.levelClick);
 
-		var complete = make<CompletePanel>("CompletePanel", hud.transform, false);
-		panels.Add(complete.gameObject);
+		var complete = panel<CompletePanel>("CompletePanel", hud.transform);
 		hud.completePanel = complete.gameObject;
 		complete.timeMissionLabel = label("MissionTime", complete.transform);
 		complete.timeTargetLabel = label("TargetTime", complete.transform);
