@@ -85,9 +85,8 @@ public class UserInterface : CustomUnitySingleton<UserInterface> {
 		return panels.Count > 0 && topPanel == panel;
 	}
 
-	// Forced, so a panel still playing its hide tween is shown again instead of being switched off.
 	void show(GameObject panel) {
-		Utils.setActiveTween(panel, true, true);
+		Utils.setActiveTween(panel, true);
 	}
 
 	void hide(GameObject panel) {
