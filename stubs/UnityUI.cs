@@ -66,16 +66,31 @@ namespace UnityEngine.UI {
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
 	}
 
-	/// <summary>Setting isOn to a new value fires onValueChanged.</summary>
+	/// <summary>Of the toggles in a group, turning one on turns the others off.</summary>
+	public class ToggleGroup : Behaviour {
+		internal readonly List<Toggle> toggles = new List<Toggle>();
+	}
+
+	/// <summary>Setting isOn to a new value fires onValueChanged, after the group's other toggles turned off.</summary>
 	public class Toggle : Behaviour {
 		public class ToggleEvent : UnityEvent<bool> { }
 		public ToggleEvent onValueChanged = new ToggleEvent();
 		[SerializeField] bool m_IsOn;
+		ToggleGroup m_Group;
+		public ToggleGroup group {
+			get { return m_Group; }
+			set {
+				if (m_Group != null) m_Group.toggles.Remove(this);
+				m_Group = value;
+				if (value != null) value.toggles.Add(this);
+			}
+		}
 		public bool isOn {
 			get { return m_IsOn; }
 			set {
 				if (m_IsOn == value) return;
 				m_IsOn = value;
+				if (value && m_Group != null) foreach (var other in m_Group.toggles.ToArray()) if (other != this) other.isOn = false;
 				onValueChanged.Invoke(value);
 			}
 		}
