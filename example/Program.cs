@@ -1,6 +1,6 @@
 // The start: does the engine's part of running the game. It loads the preloader, then reads a
 // player's commands from standard input, one a line, runs the frames after each and prints what
-// the player would see.
+// the player would see. An optional argument names the build's cobrand (e.g. y8).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,8 +10,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Program {
-	public static void Main() {
-		Scenes.Register();
+	public static void Main(string[] args) {
+		Scenes.Register(args.Length > 0 ? Enum.Parse<WebManager.Cobrands>(args[0]) : WebManager.Cobrands.simple);
 		EngineHost.LoadScene(Scenes.Preloader);
 		EngineHost.Run(2f);
 		Console.WriteLine(Player.describe());
@@ -55,6 +55,14 @@ public static class Player {
 				}
 				else EngineHost.axes[words[1]] = number(words[2]);
 				break;
+			case "orientation":
+				EngineHost.deviceOrientation = Enum.Parse<DeviceOrientation>(words[1]);
+				break;
+			case "load":
+				// As the editor opens a scene: its scripts start, and its frames run with the next command.
+				EngineHost.LoadScene(words[1]);
+				EngineHost.StartScripts();
+				return null;
 			case "tilt":
 				EngineHost.acceleration = new Vector3(number(words[1]), 0, 0);
 				break;
@@ -69,7 +77,7 @@ public static class Player {
 			case "place":
 				if ((target = GameObject.Find(words[1])) == null) return "Nothing to place called " + words[1];
 				target.transform.position = new Vector3(number(words[2]), target.transform.position.y, number(words[3]));
-				target.transform.eulerAngles = new Vector3(0, number(words[4]), 0);
+				target.transform.eulerAngles = new Vector3(0, number(words[4]), words.Length > 5 ? number(words[5]) : 0);
 				break;
 			case "crash":
 				var truck = GameHud.Instance.playerCar;
@@ -109,7 +117,10 @@ public static class Player {
 		return visible().Where(clickable).FirstOrDefault(o => o.name == name || label(o) == name || label(o).StartsWith(name + " "));
 	}
 
-	/// <summary>The open screen and panels with their texts and buttons, and in a level the trailer and the current spot.</summary>
+	/// <summary>
+	/// The open screen and panels with their texts and buttons; in a level the trailer, the current
+	/// spot and the truck's inputs; in the test scene its cars.
+	/// </summary>
 	public static string describe() {
 		var lines = new List<string>();
 		if (CustomUnitySingleton<UserInterface>.Instance != null) {
@@ -118,13 +129,24 @@ public static class Player {
 		}
 		var open = Scenes.panels.Concat(EngineHost.allObjects.Where(o => o.GetComponent<PurchaseFailed>() != null)).Distinct().Where(p => p.activeInHierarchy && shown(p.transform));
 		foreach (var panel in open) lines.Add("  " + panel.name + ": " + string.Join(" ", content(panel)));
-		if (EngineHost.guiButtons.Count > 0) lines.Add("  Ad: " + string.Join(" ", EngineHost.guiButtons.Select(b => "[" + b + "]")));
+		if (EngineHost.guiButtons.Count > 0) lines.Add("  GUI: " + string.Join(" ", EngineHost.guiButtons.Select(b => "[" + b + "]")));
 		if (GameHud.Instance != null && GameHud.Instance.gameObject.activeInHierarchy) {
 			var trailer = GameHud.Instance.trailerCar.transform;
 			var spot = CustomUnitySingleton<LevelContainer>.Instance.currentLevel.currentSpot;
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "  Hearts {7}; trailer at {0:F1} {1:F1} facing {2:F0}; {3} at {4:F1} {5:F1} facing {6:F0}",
 				trailer.position.x, trailer.position.z, trailer.eulerAngles.y, spot.name, spot.transform.position.x, spot.transform.position.z, spot.transform.eulerAngles.y, GameHud.Instance.health));
+			var truck = GameHud.Instance.playerCar.GetComponent<EVP.VehicleController>();
+			var controls = CustomUnitySingleton<GameController>.Instance.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name);
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "  Truck: steer {0:F2} throttle {1:F2} brake {2:F2} handbrake {3:F2}; {4}; {5}",
+				truck.steerInput, truck.throttleInput, truck.brakeInput, truck.handbrakeInput, string.Join(", ", controls), truck.transform.up.y > 0 ? "upright" : "tipped"));
 		}
+		var showroom = UnityEngine.Object.FindObjectOfType<NextCar>();
+		if (showroom != null) lines.Add("  Showroom: " + string.Join(" ", showroom.cars.Where(c => c.activeSelf).Select(c => c.name)));
+		var painted = UnityEngine.Object.FindObjectOfType<CarSkinMaterial>();
+		if (painted != null) lines.Add("  Painted car: " + string.Join(", ", painted.objects.Select(o => o.gameObject.GetComponent<Renderer>().sharedMaterial.name)) +
+			"; spot light " + (painted.spotLight.activeSelf ? "on " : "off ") + string.Join(" ", content(painted.gameObject)));
+		var upgrade = UnityEngine.Object.FindObjectOfType<UpgradeLevel>();
+		if (upgrade != null) lines.Add("  Upgrade car: " + upgrade.carMesh[0].sharedMaterial.name);
 		return string.Join(Environment.NewLine, lines);
 	}
 

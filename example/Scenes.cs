@@ -1,5 +1,5 @@
-// The engine's part of starting the game: the preloader and GameScene, built as their scene files
-// would hold them (art is blank placeholders) and registered with the engine stand-in.
+// The engine's part of starting the game: the preloader, GameScene and TestScene, built as their
+// scene files would hold them (art is blank placeholders) and registered with the engine stand-in.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -9,14 +9,20 @@ using UnityEngine.UI;
 public static class Scenes {
 	public const string Preloader = "Preloader";
 	public const string Game = "GameScene";
+	public const string Test = "TestScene";
 
 	/// <summary>The panels of the loaded scenes whose texts and buttons a player can see.</summary>
 	public static readonly List<GameObject> panels = new List<GameObject>();
 
-	public static void Register() {
+	/// <summary>The build's partner, set on the preloader's WebManager.</summary>
+	static WebManager.Cobrands cobrand;
+
+	public static void Register(WebManager.Cobrands buildCobrand = WebManager.Cobrands.simple) {
 		Application.platform = RuntimePlatform.Android;
+		cobrand = buildCobrand;
 		EngineHost.RegisterScene(Preloader, buildPreloader);
 		EngineHost.RegisterScene(Game, buildGame);
+		EngineHost.RegisterScene(Test, buildTest);
 	}
 
 	static GameObject make(string name, Transform parent = null, bool active = true) {
@@ -71,7 +77,7 @@ public static class Scenes {
 		make<LocalDataManager>("LocalDataManager");
 		var web = make<WebManager>("WebManager");
 		web.moreGamesUrl = "https://games.example.com/more";
-		web.cobrand = WebManager.Cobrands.simple;
+		web.cobrand = cobrand;
 		var sound = make<SoundManager>("SoundManager");
 		sound.music = make("Music", sound.transform);
 		make<AnalyticsManager>("AnalyticsManager");
@@ -110,7 +116,6 @@ public static class Scenes {
 		button("Settings", menu.transform, () => ui.goToPanel(settings.gameObject));
 		button("Help", menu.transform, () => help.gameObject.SetActive(true));
 		button("More Games", menu.transform, () => web.moreGamesClick("menu"));
-		button("Partner", menu.transform, web.cobrandClick);
 
 		levelSelect.packsObject = make("Packs", levelSelect.transform);
 		levelSelect.levelsObject = make("Levels", levelSelect.transform, false);
@@ -149,6 +154,10 @@ public static class Scenes {
 		settings.soundToggle = toggle("Sound", settings.transform);
 		settings.controlToggles = new[] { toggle("Buttons", settings.transform), toggle("Tilt", settings.transform) };
 		settings.positionToggles = new[] { toggle("Left", settings.transform), toggle("Right", settings.transform) };
+		foreach (var pair in new[] { settings.controlToggles, settings.positionToggles }) {
+			var group = make<ToggleGroup>("Group", settings.transform);
+			foreach (var t in pair) t.group = group;
+		}
 		settings.sensitivityControl = make<Slider>("Sensitivity", settings.transform);
 		settings.languageButton = make<SimpleContainerButton>("Language", settings.transform);
 		settings.languageButton.icon = make<Image>("Flag", settings.languageButton.transform);
@@ -183,7 +192,7 @@ public static class Scenes {
 
 		// The garage and its showroom truck.
 		var garageRoom = make("GarageRoom", null, false);
-		var paints = Enumerable.Range(1, 5).Select(i => new Material { name = "Paint " + i }).ToArray();
+		var paints = paintwork();
 		var showroom = make<CarSkin>("ShowroomTruck", garageRoom.transform);
 		showroom.colorMaterial = paints;
 		showroom.carMesh = new[] { blank("Body", showroom.transform) };
@@ -319,7 +328,15 @@ public static class Scenes {
 		parking.playerCar = truck;
 		parking.arrowCarPrefab = make("Arrow", world.transform, false);
 
-		// The ad providers, asked in this order.
+		ads();
+	}
+
+	static Material[] paintwork() {
+		return Enumerable.Range(1, 5).Select(i => new Material { name = "Paint " + i }).ToArray();
+	}
+
+	/// <summary>The ad providers, asked in this order.</summary>
+	static GlobalAdManager ads() {
 		var ads = make<GlobalAdManager>("Ads");
 		var unityAds = make<UnityAdsManager>("UnityAds", ads.transform);
 		unityAds.gameId = "1000000";
@@ -331,6 +348,51 @@ public static class Scenes {
 			make<AddAppterManager>("AddAppter", ads.transform).gameObject,
 			unityAds.gameObject
 		};
+		return ads;
+	}
+
+	// The test scene: the ad test screen, the debug label with a video and a URL button, the
+	// showroom, a car painted by material index and one coloured by its upgrade.
+	static void buildTest() {
+		panels.RemoveAll(p => p == null);
+		var adTest = make<AdTestScript>("AdTest");
+		adTest.table = make<UIDynamicTable>("Table", adTest.transform);
+		adTest.table.elementsList = many(ads().adProviderObjects.Length, i => {
+			var row = panel("Row " + (i + 1), adTest.table.transform, true).AddComponent<AdTestElement>();
+			row.title = label("Title", row.transform);
+			row.bannerText = label("BannerState", row.transform);
+			row.interstitialText = label("InterstitialState", row.transform);
+			row.videoText = label("VideoState", row.transform);
+			row.bannerButton = make<BaseUIButtonScript>("Banner " + (i + 1), row.transform).gameObject;
+			row.interstitialButton = make<BaseUIButtonScript>("Interstitial " + (i + 1), row.transform).gameObject;
+			row.videoButton = make<BaseUIButtonScript>("Video " + (i + 1), row.transform).gameObject;
+			return row.gameObject;
+		}).ToList();
+
+		var debug = panel("Debug", null, true).AddComponent<TestBaseScript>();
+		debug.text = label("Label", debug.transform);
+		button("Show Video", debug.transform, debug.showVideo);
+		make<ButtonSimpleUrl>("Website", debug.transform).url = "https://www.example.com/parking-game";
+
+		var showroom = make<NextCar>("Showroom");
+		showroom.cars = many(3, i => blank("Car " + (i + 1), showroom.transform).gameObject);
+
+		var colours = new[] { "Red", "Blue", "Chrome" };
+		var painted = make<CarSkinMaterial>("PaintedCar");
+		painted.objects = new[] { "Body", "Cabin" }.Select(part => new CarSkinMaterial.GameObjectMaterial {
+			gameObject = blank(part, painted.transform).gameObject,
+			materials = colours.Select(c => new Material { name = part + " " + c }).ToArray()
+		}).ToArray();
+		foreach (var part in painted.objects) part.gameObject.GetComponent<Renderer>().sharedMaterial = part.materials[0];
+		painted.spotLight = make("SpotLight", painted.transform, false);
+		for (int i = 0; i < colours.Length; i++) {
+			int index = i;
+			button(colours[i], painted.transform, () => painted.setMaterial(index));
+		}
+
+		var upgrade = make<UpgradeLevel>("UpgradeCar");
+		upgrade.colorMaterial = paintwork();
+		upgrade.carMesh = new[] { blank("Body", upgrade.transform) };
 	}
 
 	static ParkingSpot spot(string name, Transform level, ParkingSpot.ParkingSpotType type, Vector3 position, float yaw) {

@@ -8,17 +8,8 @@ class PaidBilling : UM_InAppPurchaseManager {
 	public override void Purchase(string productId, System.Action<bool> onResult) { onResult(true); }
 }
 
-/// <summary>Notes what a text shows when Start runs, after the scripts made before it.</summary>
-class StartWatcher : MonoBehaviour {
-	public Text text;
-	public string seen;
-	void Start() { seen = text.text; }
-}
-
 /// <summary>One test for each job of the game, played from the start as a player would.</summary>
 public class JobTests {
-	static Text text(string name = "Text") { return new GameObject(name).AddComponent<Text>(); }
-
 	[Fact]
 	public void Start_opens_the_title_after_the_logo_and_shows_the_own_ad_from_the_second_session() {
 		Play.start(false, 0.1f);
@@ -72,18 +63,10 @@ public class JobTests {
 		Play.start();
 		Play.run("click Settings", "click Tilt", "click Left", "click Close");
 		Play.toLevel();
-		Assert.NotNull(GameObject.Find("Left Tilt"));
-		Assert.Null(GameObject.Find("Right Buttons"));
-		var truck = Play.hud.playerCar.GetComponent<EVP.VehicleController>();
 		Play.run("tilt 0.28", "hold Gas");
-		Assert.Equal(0.3f, truck.steerInput, 3);
-		Assert.Equal(1f, truck.throttleInput);
-		Assert.Equal(0f, truck.brakeInput);
+		Assert.Contains("Truck: steer 0.30 throttle 1.00 brake 0.00 handbrake 0.00; Left Tilt; upright", Play.screen);
 		Play.run("release Gas", "tilt 0", "key Horizontal 1", "key Vertical -1", "key space 1");
-		Assert.Equal(0.6f, truck.steerInput, 3);
-		Assert.Equal(-1f, truck.throttleInput);
-		Assert.Equal(1f, truck.brakeInput);
-		Assert.Equal(1f, truck.handbrakeInput);
+		Assert.Contains("Truck: steer 0.60 throttle -1.00 brake 1.00 handbrake 1.00; Left Tilt", Play.screen);
 	}
 
 	[Fact]
@@ -197,7 +180,8 @@ public class JobTests {
 		Assert.Contains("Settings: [Music: on] [Sound: on] [Buttons: on] [Tilt: off] [Left: off] [Right: on] Sensitivity=0.50 English", Play.screen);
 		Assert.Equal("flag en", Object.FindObjectOfType<Settings>().languageButton.icon.sprite.name);
 		Play.data.unlockLevels[3] = true;
-		Play.run("click Music", "click Sound", "click Tilt", "click Left", "slider Sensitivity 0.8", "click Reset Progress");
+		Play.run("click Music", "click Sound", "click Tilt", "click Tilt", "click Left", "slider Sensitivity 0.8", "click Reset Progress");
+		Assert.Contains("[Buttons: off] [Tilt: on] [Left: on] [Right: off]", Play.screen);
 		Assert.False(CustomUnitySingletonPersistent<SoundManager>.Instance.musicEnabled);
 		Assert.False(CustomUnitySingletonPersistent<SoundManager>.Instance.music.activeSelf);
 		Assert.Equal(0f, AudioListener.volume);
@@ -251,30 +235,12 @@ public class JobTests {
 			Assert.Equal(!moment.Contains("Pause"), log.Contains("[interstitial ad shows]"));
 		}
 
-		var table = new GameObject("Table").AddComponent<UIDynamicTable>();
-		var rows = Enumerable.Range(0, 6).Select(i => {
-			var row = new GameObject("Row").AddComponent<AdTestElement>();
-			row.title = text();
-			row.bannerText = text();
-			row.interstitialText = text();
-			row.videoText = text();
-			row.bannerButton = new GameObject("Banner").AddComponent<BaseUIButtonScript>().gameObject;
-			row.interstitialButton = new GameObject("Interstitial").AddComponent<BaseUIButtonScript>().gameObject;
-			row.videoButton = new GameObject("Video").AddComponent<BaseUIButtonScript>().gameObject;
-			table.elementsList.Add(row.gameObject);
-			return row;
-		}).ToArray();
-		new GameObject("AdTest").AddComponent<AdTestScript>().table = table;
-		EngineHost.Run(0.2f);
-		Assert.Equal(new[] { "AdMob", "Chartboost", "AdColony", "InMobi", "AddAppter", "UnityAds" }, rows.Select(r => r.title.text));
-		Assert.Equal("TRUE FALSE FALSE FALSE FALSE FALSE", string.Join(" ", rows.Select(r => r.interstitialText.text)));
-		Assert.Equal("FALSE FALSE FALSE FALSE FALSE TRUE", string.Join(" ", rows.Select(r => r.videoText.text)));
-		Assert.Equal(Color.green, rows[0].bannerText.color);
-		log = Play.capture(() => {
-			EngineHost.PointerDown(rows[5].videoButton);
-			EngineHost.PointerDown(rows[0].bannerButton);
-			EngineHost.PointerDown(rows[0].interstitialButton);
-		});
+		Play.run("load TestScene", "wait 0.2");
+		Assert.Contains("Row 1: AdMob TRUE TRUE FALSE [Banner 1]", Play.screen);
+		Assert.Contains("Row 2: Chartboost FALSE FALSE FALSE", Play.screen);
+		Assert.Contains("Row 6: UnityAds FALSE FALSE TRUE", Play.screen);
+		Assert.Equal(Color.green, Object.FindObjectOfType<AdTestElement>().bannerText.color);
+		log = Play.capture(() => Play.run("click Video 6", "click Banner 1", "click Interstitial 1"));
 		Assert.Contains("[video ad plays]", log);
 		Assert.Contains("[banner ad at LowerCenter]", log);
 		Assert.Contains("[interstitial ad shows]", log);
@@ -283,18 +249,18 @@ public class JobTests {
 	[Fact]
 	public void Web_links_open_more_games_the_partner_and_url_buttons_and_the_tutorial_follows_the_cobrand() {
 		Play.start();
-		string opened = Play.capture(() => Play.run("click More Games"));
+		string opened = Play.capture(() => Play.run("click More Games", "click Help"));
 		Assert.Contains("[browser opens] https://games.example.com/more?utm_campaign=Parking_Game&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content=simple|menu", opened);
-		CustomUnitySingletonPersistent<WebManager>.Instance.cobrand = WebManager.Cobrands.y8;
+		Assert.Contains("Help: [More Games] [Exit]", Play.screen);
+		Play.start(cobrand: WebManager.Cobrands.y8);
 		Play.run("click Help");
 		Assert.Contains("Help: [Partner Games] [Exit]", Play.screen);
 		Assert.Contains("[browser opens] http://www.y8.com/", Play.capture(() => Play.run("click Partner Games")));
 
-		var link = new GameObject("Link").AddComponent<ButtonSimpleUrl>();
-		link.url = "https://example.com/";
-		Assert.Contains("[browser opens] https://example.com/", Play.capture(() => EngineHost.Click(link.gameObject)));
-		link.enabled = false;
-		Assert.Equal(string.Empty, Play.capture(() => EngineHost.Click(link.gameObject)));
+		Play.run("load TestScene");
+		Assert.Contains("[browser opens] https://www.example.com/parking-game", Play.capture(() => Play.run("click Website")));
+		Object.FindObjectOfType<ButtonSimpleUrl>().enabled = false;
+		Assert.DoesNotContain("[browser opens]", Play.capture(() => Play.run("click Website")));
 	}
 
 	[Fact]
@@ -321,9 +287,8 @@ public class JobTests {
 		Play.start();
 		Play.toLevel();
 		var truck = Play.hud.playerCar.transform;
-		truck.eulerAngles = new Vector3(0, 30, 150);
-		Play.run("wait 2.5");
-		Assert.True(truck.up.y < 0);
+		Play.run("place Truck 0 0 30 150", "wait 1.5");
+		Assert.Contains("; tipped", Play.screen);
 		Play.run("wait 1");
 		Assert.True(truck.up.y > 0.99f);
 		Assert.Equal(30f, truck.eulerAngles.y, 2);
@@ -343,43 +308,25 @@ public class JobTests {
 		Assert.Same(first, container.levelArray[0]);
 		Assert.Equal(all.OrderBy(l => l.name), container.levelArray.OrderBy(l => l.name));
 
-		var materials = Enumerable.Range(0, 3).Select(i => new Material { name = "m" + i }).ToArray();
-		var body = new GameObject("Body").AddComponent<Renderer>();
-		var painter = new GameObject("Painter").AddComponent<CarSkinMaterial>();
-		painter.objects = new[] { new CarSkinMaterial.GameObjectMaterial { gameObject = body.gameObject, materials = materials } };
-		painter.spotLight = new GameObject("Spot");
-		painter.setMaterial(2);
-		Assert.Equal("m2", body.sharedMaterial.name);
-		Assert.True(painter.spotLight.activeSelf);
 		Play.data.carColor[DataManager.Instance.currentCar] = 1;
-		var upgrade = new GameObject("Upgrade");
-		upgrade.SetActive(false);
-		upgrade.AddComponent<UpgradeLevel>().colorMaterial = materials;
-		upgrade.GetComponent<UpgradeLevel>().carMesh = new[] { body };
-		upgrade.SetActive(true);
-		Assert.Same(materials[1], body.sharedMaterial);
-
-		var cars = Enumerable.Range(0, 2).Select(i => new GameObject("Car " + i)).ToArray();
-		new GameObject("Showroom").AddComponent<NextCar>().cars = cars;
-		Play.run("wait 0.1", "click ChangeCar");
-		Assert.Equal(new[] { false, true }, cars.Select(c => c.activeSelf));
-		Play.run("click ChangeCar");
-		Assert.Equal(new[] { true, false }, cars.Select(c => c.activeSelf));
+		Play.run("load TestScene", "click Chrome");
+		Assert.Contains("Painted car: Body Chrome, Cabin Chrome; spot light on", Play.screen);
+		Assert.Contains("Upgrade car: Paint 2", Play.screen);
+		Play.run("click Blue", "click ChangeCar");
+		Assert.Contains("Painted car: Body Blue, Cabin Blue; spot light off", Play.screen);
+		Assert.Contains("Showroom: Car 2" + System.Environment.NewLine, Play.screen);
+		Play.run("click ChangeCar", "click ChangeCar");
+		Assert.Contains("Showroom: Car 1" + System.Environment.NewLine, Play.screen);
 		Assert.Contains("Scene 'MafiaCity' couldn't be loaded", Play.capture(() => Play.run("click Go to City")));
 	}
 
 	[Fact]
 	public void Debug_screen_shows_the_more_games_url_then_the_orientation_and_plays_a_video() {
 		Play.start();
-		var label = text();
-		var debug = new GameObject("Debug").AddComponent<TestBaseScript>();
-		debug.text = label;
-		var watcher = new GameObject("Watcher").AddComponent<StartWatcher>();
-		watcher.text = label;
-		EngineHost.deviceOrientation = DeviceOrientation.LandscapeLeft;
-		EngineHost.Frame(1f / 30f);
-		Assert.Equal("https://games.example.com/more", watcher.seen);
-		Assert.Equal("LandscapeLeft", label.text);
-		Assert.Contains("[video ad plays] aaa", Play.capture(() => debug.showVideo()));
+		Play.run("load TestScene");
+		Assert.Contains("Debug: https://games.example.com/more [Show Video]", Play.screen);
+		Play.run("orientation LandscapeLeft");
+		Assert.Contains("Debug: LandscapeLeft [Show Video]", Play.screen);
+		Assert.Contains("[video ad plays] aaa", Play.capture(() => Play.run("click Show Video")));
 	}
 }

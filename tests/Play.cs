@@ -10,12 +10,12 @@ using Xunit;
 static class Play {
 	static string saveDirectory;
 
-	/// <summary>A new player, or the same one again with keepSave; runs the preloader into the title.</summary>
-	public static void start(bool keepSave = false, float seconds = 2f) {
+	/// <summary>A new player, or the same one again with keepSave, of the build for the cobrand; runs the preloader into the title.</summary>
+	public static void start(bool keepSave = false, float seconds = 2f, WebManager.Cobrands cobrand = WebManager.Cobrands.simple) {
 		EngineHost.Reset();
 		if (!keepSave) saveDirectory = Path.Combine(Path.GetTempPath(), "parking-tests", Guid.NewGuid().ToString("N"));
 		Application.persistentDataPath = saveDirectory;
-		Scenes.Register();
+		Scenes.Register(cobrand);
 		EngineHost.LoadScene(Scenes.Preloader);
 		EngineHost.Run(seconds);
 	}

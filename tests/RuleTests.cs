@@ -225,6 +225,17 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void A_car_price_the_sheet_could_not_parse_logs_an_error_in_the_garage_and_the_game_goes_on() {
+		Play.start();
+		var local = CustomUnitySingletonPersistent<LocalDataManager>.Instance;
+		GoogleSpreadsheetUtils.parseLocalPrices(ref local.localData.localItemsSettings.carSkinsPrices, local.localDataStrings[2].Replace("\"3000\"", "\"3,000\""));
+		Play.run("click Play", "click Pack 01", "click 01", "click >", "click >");
+		Assert.IsType<System.NullReferenceException>(EngineHost.errors.Single());
+		Play.run("click <");
+		Assert.Contains("GarageMenu: [<] [>] [Buy for 2000]", Play.screen);
+	}
+
+	[Fact]
 	public void SetField_converts_strings_to_the_field_type_and_ignores_unknown_names() {
 		var settings = new LocalDataObject.StoreSettings();
 		Utils.SetField(settings, "videoAdsRewardDiamonds", "12");
