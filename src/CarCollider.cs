@@ -31,12 +31,11 @@ public class CarCollider : MonoBehaviour
                 if (!(contactPoint.thisCollider is WheelCollider) && !contactPoint.otherCollider.isTrigger && magnitude > MIN_VELOCITY_VALUE)
                 {
                     CustomUnitySingleton<GameHud>.Instance.onPlayerCollision();
+                    // Only a reported hit switches the check off, for 3.5 s.
+                    StartCoroutine(Wait());
                 }
             }
         }
-
-        // Starts on every collision, in any state, and switches the check off for 3.5 s.
-        StartCoroutine(Wait());
     }
 
     System.Collections.IEnumerator Wait() 

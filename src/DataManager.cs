@@ -100,8 +100,8 @@ public class DataManager : BaseDataManager
     }
 
     /// <summary>
-    /// Walks packs from the highest down, stops at the first active one, and selects its highest
-    /// playable level. Level 0 of pack 0 always counts as playable.
+    /// Walks packs from the highest down and selects the highest playable level of the first
+    /// active pack that has one. Level 0 of pack 0 always counts as playable.
     /// </summary>
     public void setLastLevel()
     {
@@ -115,11 +115,9 @@ public class DataManager : BaseDataManager
                     {
                         currentPack = i;
                         currentLevel = j;
-                        break;
+                        return;
                     }
                 }
-
-                break;
             }
         }
     }

@@ -39,8 +39,8 @@ public class GameController : CustomUnitySingleton<GameController>
             // or longer take the raw value.
             curAc = Vector3.Lerp(curAc, Input.acceleration - zeroAc, Time.deltaTime / smooth);
             GetAxisH = Mathf.Clamp(curAc.x * sensH, -1.0f, 1.0f);
-            // Tilt within ±deadZone reads as zero. Above it the range is stretched back toward 1,
-            // so 0.56 gives (0.56 - 0.12) / 0.88 = 0.5.
+            // Tilt within ±deadZone reads as zero. Beyond it the range is stretched back toward ±1,
+            // so 0.56 gives (0.56 - 0.12) / 0.88 = 0.5 and -0.56 gives -0.5.
             if (Mathf.Abs(GetAxisH) < deadZone)
             {
                 steerInputAccelerometer = 0.0f;
@@ -51,7 +51,7 @@ public class GameController : CustomUnitySingleton<GameController>
             }
             else
             {
-                steerInputAccelerometer = (GetAxisH + deadZone) / (1f + deadZone);
+                steerInputAccelerometer = (GetAxisH + deadZone) / (1f - deadZone);
             }
         }
         else steerInputAccelerometer = 0.0f;

@@ -158,13 +158,13 @@ using Newtonsoft.Json;
                     {
                         if(tmp.container[i].key == "diamondPacks")
                         {
-                            // int.Parse and float.Parse use the current culture and throw on empty
-                            // cells, which aborts the whole sheet into the catch.
-                            diamondPacks.Add(new LocalDataObject.StoreSettings.GameCurrency { skuIndex = int.Parse(tmp.container[i].value1), value = int.Parse(tmp.container[i].value2), defaultPrice = float.Parse(tmp.container[i].value3) });
+                            // Prices are read with a dot decimal on any device. An empty cell throws,
+                            // which aborts the whole sheet into the catch.
+                            diamondPacks.Add(new LocalDataObject.StoreSettings.GameCurrency { skuIndex = int.Parse(tmp.container[i].value1), value = int.Parse(tmp.container[i].value2), defaultPrice = float.Parse(tmp.container[i].value3, System.Globalization.CultureInfo.InvariantCulture) });
                         }
                         else if (tmp.container[i].key == "coinPacks")
                         {
-                            coinPacks.Add(new LocalDataObject.StoreSettings.GameCurrency { skuIndex = int.Parse(tmp.container[i].value1), value = int.Parse(tmp.container[i].value2), defaultPrice = float.Parse(tmp.container[i].value3) });
+                            coinPacks.Add(new LocalDataObject.StoreSettings.GameCurrency { skuIndex = int.Parse(tmp.container[i].value1), value = int.Parse(tmp.container[i].value2), defaultPrice = float.Parse(tmp.container[i].value3, System.Globalization.CultureInfo.InvariantCulture) });
                         }
                         else
                         {
@@ -204,19 +204,20 @@ using Newtonsoft.Json;
                     ContainerDataCollection tmp = new ContainerDataCollection();
                     JsonConvert.PopulateObject(arrayData, tmp);
 
-                    // Allocated before parsing, so a bad row leaves the caller with a partly
-                    // filled array.
-                    array = new LocalDataObject.LocalItemsSettings.ItemPrices[tmp.container.Length];
+                    // Filled apart and handed over only after every row parses, so a bad row
+                    // leaves the caller's array as it was.
+                    var parsed = new LocalDataObject.LocalItemsSettings.ItemPrices[tmp.container.Length];
 
                     for (int i = 0; i < tmp.container.Length; i++)
                     {
-                        array[i]= new LocalDataObject.LocalItemsSettings.ItemPrices
+                        parsed[i]= new LocalDataObject.LocalItemsSettings.ItemPrices
                         {
                             name = tmp.container[i].key,
                             priceCoins = int.Parse(tmp.container[i].value1),
                             priceDiamonds = int.Parse(tmp.container[i].value2)
                         };
                     }
+                    array = parsed;
                 }
                 catch (Exception e)
                 {
@@ -328,8 +329,8 @@ using Newtonsoft.Json;
 
         /// <summary>
         /// indexString picks which cached sheet string to use. While playing no request is made:
-        /// the persistent cache is used, else the bundled local copy, else an empty string, and
-        /// success is always reported.
+        /// the persistent cache is used when it holds that index, else the bundled local copy, else
+        /// an empty string, and success is always reported.
         /// </summary>
         public static void getDataFromSpreadsheet(MonoBehaviour monoBehaviour, int indexString, string worksheetName, string spreadsheetId, string spreadsheetPass, Action<GetDataResult> endAction)
         {
@@ -351,10 +352,8 @@ using Newtonsoft.Json;
                 if (Application.isPlaying)
                 {
                     result.status = GetDataResult.EndStatus.SUCCESS;
-                    if (CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings != null && CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings.Count > 0)
+                    if (CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings != null && CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings.Count > indexString)
                     {
-                        // This branch has no bounds check, so a cache shorter than indexString
-                        // throws.
                         result.responseString = CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings[indexString];
                     }
                     else {
@@ -402,7 +401,7 @@ using Newtonsoft.Json;
                 // A good reply is cached at its index for later offline runs.
                 Utils.AddAt(CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings, indexString, result.responseString);
             }
-            else if (CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings != null && CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings.Count > 0)
+            else if (CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings != null && CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings.Count > indexString)
             {
 
                 result.responseString = CustomUnitySingletonPersistent<BaseDataManager>.Instance.persistentObject.localDataStrings[indexString];
@@ -460,6 +459,7 @@ using Newtonsoft.Json;
                             // A failed request is removed and the scan restarts next frame,
                             // leaving result marked ERROR until a later check succeeds.
                             loadQueue.RemoveAt(i);
+                            isLoading = true;
                             break;
                         }
                         else

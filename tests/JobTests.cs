@@ -214,10 +214,16 @@ public class JobTests {
 	[Fact]
 	public void Data_sheets_bundled_load_into_local_data() {
 		Play.start();
+		Play.data.localDataStrings.Add(CustomUnitySingletonPersistent<LocalDataManager>.Instance.localDataStrings[0]);
+		var culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try { Play.restart(); }
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 		var local = CustomUnitySingletonPersistent<LocalDataManager>.Instance;
 		Assert.Equal("Target time:", local.localizedText("TargetTime"));
 		Assert.Equal("WATCH VIDEO", local.localizedText("WatchVideo", true));
 		Assert.Equal(new[] { 5000, 15000, 40000 }, local.localData.storeSettings.diamondPacks.Select(p => p.value));
+		Assert.Equal(new[] { 0.99f, 2.99f, 4.99f }, local.localData.storeSettings.diamondPacks.Select(p => p.defaultPrice));
 		Assert.Equal(500, local.localData.storeSettings.videoAdsRewardDiamonds);
 		Assert.Equal(new[] { 0, 2000, 3000, 4000, 5000 }, local.localData.localItemsSettings.carSkinsPrices.Select(p => p.priceDiamonds));
 		Assert.Equal(3, local.localData.crossPromotionSettings.games.Count);

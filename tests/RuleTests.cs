@@ -42,6 +42,9 @@ public class RuleTests {
 		Assert.True(game.isLevelActive(0, 0));
 		Assert.False(Play.data.isRewardChecked[4]);
 		Assert.Equal(1, Play.data.steerType);
+		Play.data.unlockLevels[2] = true;
+		game.setLastLevel();
+		Assert.Equal((0, 2), (game.currentPack, game.currentLevel));
 	}
 
 	[Fact]
@@ -56,7 +59,7 @@ public class RuleTests {
 		Assert.Equal(1, hud.finalStars);
 
 		hud.levelTime = 25;
-		Play.run("crash 2", "wait 4", "crash 3", "crash 3");
+		Play.run("crash 2", "crash 3", "crash 3");
 		Assert.Equal(2, hud.health);
 		Assert.False(Play.hud.heartObjects[2].activeSelf);
 		Play.run("wait 4", "crash 3", "wait 4", "crash 3");
@@ -131,7 +134,7 @@ public class RuleTests {
 		Play.run("tilt 0.05");
 		Assert.Equal(0f, controller.steer);
 		Play.run("tilt -0.28");
-		Assert.Equal(-0.44f / 1.12f, controller.steer, 3);
+		Assert.Equal(-0.5f, controller.steer, 3);
 
 		Play.run("hold Gas", "key space 1", "click Pause");
 		Assert.Equal((0f, 0f, 0f, 1f, 1f), (controller.steer, controller.throttle, controller.reverse, controller.brake, controller.handBrake));
@@ -193,10 +196,8 @@ public class RuleTests {
 		Assert.Equal(("r", 10), (target.skuPrefix, target.diamondPacks[0].value));
 
 		var prices = new LocalDataObject.LocalItemsSettings.ItemPrices[0];
-		GoogleSpreadsheetUtils.parseLocalPrices(ref prices, "[{\"key\":\"a\",\"value1\":\"1\",\"value2\":\"2\"},{\"key\":\"b\",\"value1\":\"x\"}]");
-		Assert.Equal(2, prices.Length);
-		Assert.Equal(("a", 1, 2), (prices[0].name, prices[0].priceCoins, prices[0].priceDiamonds));
-		Assert.Null(prices[1]);
+		GoogleSpreadsheetUtils.parseLocalPrices(ref prices, "[{\"key\":\"a\",\"value1\":\"1\",\"value2\":\"2\"}]");
+		Assert.Equal(("a", 1, 2), (prices.Single().name, prices[0].priceCoins, prices[0].priceDiamonds));
 
 		var games = new List<LocalDataObject.CrossPromotionSettings.GameThumb>();
 		GoogleSpreadsheetUtils.parseArrayDataToList(ref games, "[{\"name\":\"Parking Game\"},{\"name\":\"\"},{\"name\":\"Other\",\"googlePlay\":\"g\",\"iTunes\":\"i\"}]");
@@ -225,14 +226,13 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void A_car_price_the_sheet_could_not_parse_logs_an_error_in_the_garage_and_the_game_goes_on() {
+	public void A_car_price_sheet_with_a_cell_it_could_not_parse_leaves_the_garage_its_earlier_prices() {
 		Play.start();
 		var local = CustomUnitySingletonPersistent<LocalDataManager>.Instance;
 		GoogleSpreadsheetUtils.parseLocalPrices(ref local.localData.localItemsSettings.carSkinsPrices, local.localDataStrings[2].Replace("\"3000\"", "\"3,000\""));
 		Play.run("click Play", "click Pack 01", "click 01", "click >", "click >");
-		Assert.IsType<System.NullReferenceException>(EngineHost.errors.Single());
-		Play.run("click <");
-		Assert.Contains("GarageMenu: [<] [>] [Buy for 2000]", Play.screen);
+		Assert.Empty(EngineHost.errors);
+		Assert.Contains("GarageMenu: [<] [>] [Buy for 3000]", Play.screen);
 	}
 
 	[Fact]
