@@ -150,7 +150,8 @@ public class AdMobCustomManager : PersistentLocalSingleton<AdMobCustomManager> ,
 	
 	public void showBanner(string bannerAlignment, System.Action onClickAction)
 	{
-		// Each call creates a new banner; only the latest id is kept for hideBanner.
+		// A banner still shown is destroyed first, so only one is up and hideBanner removes it.
+		hideBanner();
 		bannerId1 = UM_AdManager.CreateAdBanner(bannerAlignmentFromString(bannerAlignment));
 		UM_AdManager.ShowBanner(bannerId1);
 	}

@@ -26,6 +26,6 @@ public class CarSelfRighting : MonoBehaviour
 	{
 		transform.position += Vector3.up;
 		// Keeps the heading but levels the car.
-		transform.rotation = Quaternion.LookRotation(transform.forward);
+		transform.rotation = Quaternion.LookRotation(new Vector3(transform.forward.x, 0f, transform.forward.z));
 	}
 }

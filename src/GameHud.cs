@@ -275,7 +275,7 @@ public class GameHud : CustomUnitySingleton<GameHud> {
 		{
 			print("Fail ads continue end!!!");
 			DataManager.Instance.levelComplete(1);
-			CustomUnitySingletonPersistent<AnalyticsManager>.Instance.levelEvent("LevelContinueFromLose", finalStars);
+			CustomUnitySingletonPersistent<AnalyticsManager>.Instance.levelEvent("LevelContinueFromLose", 1);
 			
 			CustomUnitySingleton<UserInterface>.Instance.changeScreen(ScreenName.Garage, null, null);
 		}, "video");

@@ -54,5 +54,8 @@ public class LevelButton : MonoBehaviour {
 				unlockButton.SetActive(PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("video"));
 			}
 		}
+		else {
+			unlockButton.SetActive(false);
+		}
 	}
 }

@@ -62,9 +62,9 @@ public class LevelSelect : MonoBehaviour {
 			// The screen returns to the pack list before the video starts.
 			backToPanels();
 			PersistentLocalSingleton<GlobalAdManager>.Instance.showVideoAds(() => {
+				DataManager.Instance.unlockLevel(currentPack, index);
 				levelsTable.elementsList[index].GetComponent<LevelButton>().updateButton(index, DataManager.Instance.isLevelActive(currentPack, index), 
 					DataManager.Instance.persistentObject.starsLevels[DataManager.Instance.getLevelNormal(index)]);
-				DataManager.Instance.unlockLevel(currentPack, index);
 			}, "video");
 		}
 	}

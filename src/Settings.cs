@@ -12,9 +12,12 @@ public class Settings : MonoBehaviour {
 
     void OnEnable()
     {
+        // OnEnable runs at each opening, so the listeners of the last one are cleared first.
         musicToggle.isOn = CustomUnitySingletonPersistent<SoundManager>.Instance.musicEnabled;
+        musicToggle.onValueChanged.RemoveAllListeners();
         musicToggle.onValueChanged.AddListener(updateMusic);
         soundToggle.isOn = CustomUnitySingletonPersistent<SoundManager>.Instance.soundEnabled;
+        soundToggle.onValueChanged.RemoveAllListeners();
         soundToggle.onValueChanged.AddListener(updateSound);
 
         for (int i = 0; i < controlToggles.Length; i++)
@@ -24,6 +27,7 @@ public class Settings : MonoBehaviour {
 
             // The loop variable is copied so that each lambda keeps its own index.
             int index = i;
+            controlToggles[i].onValueChanged.RemoveAllListeners();
             controlToggles[i].onValueChanged.AddListener((a) =>
             {
                 updateControlToggles(index);
@@ -35,6 +39,7 @@ public class Settings : MonoBehaviour {
             positionToggles[i].isOn = (i == DataManager.Instance.persistentObject.steerPosition);
 
             int index = i;
+            positionToggles[i].onValueChanged.RemoveAllListeners();
             positionToggles[i].onValueChanged.AddListener((a) =>
             {
                 updatePositionToggles(index);
@@ -46,6 +51,7 @@ public class Settings : MonoBehaviour {
         if (sensitivityControl != null)
         {
             sensitivityControl.value = DataManager.Instance.persistentObject.steerSensitivity;
+            sensitivityControl.onValueChanged.RemoveAllListeners();
             sensitivityControl.onValueChanged.AddListener(updateSensitivity);
 
         }

@@ -31,6 +31,7 @@ namespace UnityEngine.Events {
 	public class UnityEvent<T0> : UnityEventBase {
 		List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+		public void RemoveAllListeners() { calls.Clear(); }
 		public void Invoke(T0 arg0) { foreach (var call in calls.ToArray()) call(arg0); }
 		internal override UnityEventBase copy(Func<object, object> map) {
 			var e = (UnityEvent<T0>)Activator.CreateInstance(GetType());
