@@ -85,7 +85,7 @@ public static class Scenes {
 		make<ZenmerexGamesManager>("ZenmerexGamesManager");
 		make<AchievementManager>("AchievementManager");
 		make<RevMobCustomManager>("RevMobCustomManager");
-		var preloader = make<Preloader1>("Preloader");
+		var preloader = make<Preloader>("Preloader");
 		preloader.logo = panel("Logo", preloader.transform);
 	}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Preloader1 : MonoBehaviour {
+public class Preloader : MonoBehaviour {
 	public GameObject logo;
 
 	void Start () {
