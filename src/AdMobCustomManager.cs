@@ -7,7 +7,7 @@ using System.Linq;
 /// </summary>
 public class AdMobCustomManager : PersistentLocalSingleton<AdMobCustomManager> , AdProviderInterface
 {
-	private int bannerId1 = 0;
+	private int bannerId = 0;
 	private bool isInterstitialLoaded = false;
 	private System.Action onCloseInterstitial;
 	public AdMobCustomManager()
@@ -152,13 +152,13 @@ public class AdMobCustomManager : PersistentLocalSingleton<AdMobCustomManager> ,
 	{
 		// A banner still shown is destroyed first, so only one is up and hideBanner removes it.
 		hideBanner();
-		bannerId1 = UM_AdManager.CreateAdBanner(bannerAlignmentFromString(bannerAlignment));
-		UM_AdManager.ShowBanner(bannerId1);
+		bannerId = UM_AdManager.CreateAdBanner(bannerAlignmentFromString(bannerAlignment));
+		UM_AdManager.ShowBanner(bannerId);
 	}
 	
 	public void hideBanner()
 	{
-		UM_AdManager.DestroyBanner(bannerId1);
+		UM_AdManager.DestroyBanner(bannerId);
 	}
 	
 	public bool hasInterstitial()

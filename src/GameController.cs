@@ -17,7 +17,7 @@ public class GameController : CustomUnitySingleton<GameController>
     private const float STEER_MIN = 0.2f;
     private const float STEER_MAX = 1.0f;
 
-    float GetAxisH;
+    float tiltAxis;
 
     Vector3 zeroAc = Vector3.zero;
     Vector3 curAc = Vector3.zero;
@@ -38,20 +38,20 @@ public class GameController : CustomUnitySingleton<GameController>
             // Smooths tilt relative to the offset zeroAc. Lerp clamps t to 1, so frames of 0.05 s
             // or longer take the raw value.
             curAc = Vector3.Lerp(curAc, Input.acceleration - zeroAc, Time.deltaTime / smooth);
-            GetAxisH = Mathf.Clamp(curAc.x * sensH, -1.0f, 1.0f);
+            tiltAxis = Mathf.Clamp(curAc.x * sensH, -1.0f, 1.0f);
             // Tilt within ±deadZone reads as zero. Beyond it the range is stretched back toward ±1,
             // so 0.56 gives (0.56 - 0.12) / 0.88 = 0.5 and -0.56 gives -0.5.
-            if (Mathf.Abs(GetAxisH) < deadZone)
+            if (Mathf.Abs(tiltAxis) < deadZone)
             {
                 steerInputAccelerometer = 0.0f;
             }
-            else if (GetAxisH >= 0f)
+            else if (tiltAxis >= 0f)
             {
-                steerInputAccelerometer = (GetAxisH - deadZone) / (1f - deadZone);
+                steerInputAccelerometer = (tiltAxis - deadZone) / (1f - deadZone);
             }
             else
             {
-                steerInputAccelerometer = (GetAxisH + deadZone) / (1f - deadZone);
+                steerInputAccelerometer = (tiltAxis + deadZone) / (1f - deadZone);
             }
         }
         else steerInputAccelerometer = 0.0f;

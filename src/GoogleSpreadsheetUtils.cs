@@ -476,7 +476,7 @@ using Newtonsoft.Json;
             // Ad codes load only after all sheet requests have ended.
             CustomUnitySingletonPersistent<ZenmerexGamesManager>.Instance.loadAdCodes();
 
-            while (CustomUnitySingletonPersistent<ZenmerexGamesManager>.Instance.isAdCodedLoading)
+            while (CustomUnitySingletonPersistent<ZenmerexGamesManager>.Instance.isAdCodesLoading)
             {
                 yield return null;
             }

@@ -51,10 +51,10 @@ public class LevelClass : MonoBehaviour {
 
 		var evp = game.playerCar.GetComponent<EVP.VehicleController>();
 		// Expected range is 0 to 1; at 0.5 forward speed is 50 and drive force is 15000.
-		float favoriteTargetSpeed = DataManager.Instance.upgradeLevel;
-		evp.maxSpeedForward = Mathf.Lerp(40f, 60f, favoriteTargetSpeed);
+		float upgradeLevel = DataManager.Instance.upgradeLevel;
+		evp.maxSpeedForward = Mathf.Lerp(40f, 60f, upgradeLevel);
 		evp.maxSpeedReverse = evp.maxSpeedForward - 5f;
-		evp.maxDriveForce = Mathf.Lerp(10000f, 20000f, favoriteTargetSpeed);
+		evp.maxDriveForce = Mathf.Lerp(10000f, 20000f, upgradeLevel);
 	}
 
 	/// <summary>

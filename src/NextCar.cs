@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NextCar : MonoBehaviour {
 	public GameObject[] cars;
-	int i;
+	int currentCar;
 	/// <summary>
 	/// OnGUI runs on every GUI event, so both buttons are redrawn each time.
 	/// </summary>
@@ -18,16 +18,16 @@ public class NextCar : MonoBehaviour {
 	}
 	void Start () {
 
-		// Every car is hidden first and then the first one shown, so exactly one is visible and i
-		// matches it; cars must not be empty.
-		for(i = 0; i <= cars.Length-1;i++){
-			cars[i].gameObject.SetActive(false);}
+		// Every car is hidden first and then the first one shown, so exactly one is visible and
+		// currentCar matches it; cars must not be empty.
+		for(currentCar = 0; currentCar <= cars.Length-1;currentCar++){
+			cars[currentCar].gameObject.SetActive(false);}
 
 
 		cars[0].gameObject.SetActive(true);
 		
 		
-		i =0;
+		currentCar =0;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -36,15 +36,15 @@ public class NextCar : MonoBehaviour {
 
 	void SelectNext(){
 
-		cars[i].gameObject.SetActive(false);
+		cars[currentCar].gameObject.SetActive(false);
 
 		// After the last car, selection wraps back to the first one.
-		if(i == cars.Length-1){
-			i=0;
+		if(currentCar == cars.Length-1){
+			currentCar=0;
 		}else{
-			i++;}
+			currentCar++;}
 
-		cars[i].gameObject.SetActive(true);
+		cars[currentCar].gameObject.SetActive(true);
 	}
 
 	public void clickStart() {

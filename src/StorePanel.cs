@@ -21,7 +21,7 @@ public class StorePanel : MonoBehaviour {
 	/// <summary>
 	/// The end of the cooldown, in Unix seconds; the initial 0 means no cooldown.
 	/// </summary>
-	int startAdsTime;
+	int cooldownEndTime;
     DateTime epochStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
 	void Start() {
@@ -61,15 +61,15 @@ public class StorePanel : MonoBehaviour {
 
 	void Update() {
 		// A video is offered only when one is ready and the cooldown has passed.
-		bool hasVideoAds = PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("rewardedVideo") && startAdsTime < getTime;
+		bool hasVideoAds = PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("rewardedVideo") && cooldownEndTime < getTime;
 		buttonsDiamondsTable.elementsList[0].GetComponent<ItemButtonStore>().bottomText.SetActive(!hasVideoAds);
 		buttonsDiamondsTable.elementsList[0].GetComponent<ItemButtonStore>().videoText.SetActive(hasVideoAds);
 		// Icon 1 is shown while a video can be watched, and icon 0 otherwise.
 		buttonsDiamondsTable.elementsList[0].GetComponent<ItemButtonStore>().icon.index = hasVideoAds ? 1 : 0;
-		if (startAdsTime >= getTime) {
+		if (cooldownEndTime >= getTime) {
 			// The remaining time is shown as mm:ss; for example, 125 seconds shows "02:05", and a
 			// full 600 seconds shows "10:00".
-			TimeSpan t = TimeSpan.FromSeconds(startAdsTime - getTime);
+			TimeSpan t = TimeSpan.FromSeconds(cooldownEndTime - getTime);
             buttonsDiamondsTable.elementsList[0].GetComponent<ItemButtonStore>().localPriceLabel.text = "WAIT FOR: " + string.Format("{0:D2}:{1:D2}",
                     t.Minutes,
                     t.Seconds);
@@ -85,7 +85,7 @@ public class StorePanel : MonoBehaviour {
 
 	public void clickDiamondButton(int index) {
 		if (index == 0) {
-			if (PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("rewardedVideo") && startAdsTime < getTime) {
+			if (PersistentLocalSingleton<GlobalAdManager>.Instance.hasVideo("rewardedVideo") && cooldownEndTime < getTime) {
 				PersistentLocalSingleton<GlobalAdManager>.Instance.showVideoAds(() => {
 					print("Receive reward!");
 					DataManager.Instance.persistentObject.diamonds += 
@@ -94,7 +94,7 @@ public class StorePanel : MonoBehaviour {
 				// A video counts when it is requested, not when it is rewarded; the third request
 				// at time T sets the cooldown to end at T + 600.
 				if (++videoAdIndex >= BATCH_SIZE) {
-					startAdsTime = getTime + DELAY_TIME;
+					cooldownEndTime = getTime + DELAY_TIME;
 					videoAdIndex = 0;
 				}
 			}

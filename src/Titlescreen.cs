@@ -9,7 +9,7 @@ public class Titlescreen : MonoBehaviour {
 		CustomUnitySingleton<UserInterface>.Instance.setBasePanel(menuPanel);
 		// The game's own ad is shown only outside the first session.
 		if (!DataManager.Instance.persistentObject.isFirstSession) {
-			CustomUnitySingletonPersistent<ZenmerexGamesManager>.Instance.showownad();
+			CustomUnitySingletonPersistent<ZenmerexGamesManager>.Instance.showOwnAd();
 		}
 	}
 }

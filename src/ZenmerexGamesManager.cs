@@ -5,21 +5,21 @@ using UnityEngine;
 /// Loads the ad codes and shows the game's own ad for another game of the cross-promotion list.
 /// </summary>
 public class ZenmerexGamesManager : CustomUnitySingletonPersistent<ZenmerexGamesManager> {
-	public bool isAdCodedLoading;
+	public bool isAdCodesLoading;
 
 	LocalDataObject.CrossPromotionSettings.GameThumb shownGame;
 
 	public void loadAdCodes() {
-		isAdCodedLoading = true;
+		isAdCodesLoading = true;
 		LocalDataManager data = CustomUnitySingletonPersistent<LocalDataManager>.Instance;
 		GoogleSpreadsheetUtils.getDataFromSpreadsheet(this, LocalDataManager.adCodesSheet, data.sheetNames[LocalDataManager.adCodesSheet],
 			data.spreadsheetId, data.spreadsheetPass, r => {
 				GoogleSpreadsheetUtils.parseAdCodes(data.localData, r.responseString);
-				isAdCodedLoading = false;
+				isAdCodesLoading = false;
 			});
 	}
 
-	public void showownad() {
+	public void showOwnAd() {
 		List<LocalDataObject.CrossPromotionSettings.GameThumb> games = CustomUnitySingletonPersistent<LocalDataManager>.Instance.localData.crossPromotionSettings.games;
 		if (games.Count == 0) {
 			return;
