@@ -86,12 +86,12 @@ public class DataManager : BaseDataManager
             currentPack++;
             currentLevel = 0;
         }
-        else if (currentLevel < 3) currentLevel++;
+        else if (currentLevel < levelsPerPack - 1) currentLevel++;
     }
 
     public bool isPackActive(int pack)
     {
-        return pack < 3;
+        return pack < maxPacks;
     }
 
     public bool isLevelActive(int pack, int level)

@@ -118,7 +118,7 @@ public class Garage : CustomUnitySingleton<Garage>
 			// Sets the skin and the saved car together, then maps the index to 0 to 1, e.g. car 2
 			// of 5 gives 0.5.
 			carSkin.index = DataManager.Instance.currentCar = value;
-			DataManager.Instance.upgradeLevel = (float)DataManager.Instance.currentCar / ((float)(maxCars - 1));
+			DataManager.Instance.upgradeLevel = (float)DataManager.Instance.currentCar / (maxCars - 1);
 		}
     }
 

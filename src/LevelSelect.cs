@@ -25,7 +25,7 @@ public class LevelSelect : MonoBehaviour {
 		levelsObject.SetActive(false);
 
 		// There are three pack buttons, indices 0 to 2.
-		packsTable.number = 3;
+		packsTable.number = DataManager.maxPacks;
 		packsTable.refresh();
 		for (int i = 0; i < packsTable.elementsList.Count; i++) {
 			packsTable.elementsList[i].GetComponent<PackButton>().setButton(i, DataManager.Instance.isPackActive(i), clickPack);
@@ -41,7 +41,7 @@ public class LevelSelect : MonoBehaviour {
 					packsObject.SetActive(false);
 					Utils.playTween(levelsObject, true);
 					// Each pack has four levels, indices 0 to 3.
-					levelsTable.number = 4;
+					levelsTable.number = DataManager.levelsPerPack;
 					levelsTable.refresh();
 					for (int i = 0; i < levelsTable.elementsList.Count; i++) {
 						levelsTable.elementsList[i].GetComponent<LevelButton>().setButton(i, DataManager.Instance.isLevelActive(index, i), 

@@ -27,7 +27,7 @@ public class ParkingManager : MonoBehaviour {
 		}
 		else
 		{
-			if(arrowCarPrefab != null) arrowCar = Instantiate(arrowCarPrefab) as GameObject;
+			if(arrowCarPrefab != null) arrowCar = Instantiate(arrowCarPrefab);
 		}
 	}
 }

@@ -95,8 +95,8 @@ public class WebManager : CustomUnitySingletonPersistent<WebManager>
 	/// </summary>
 	public void moreGamesClick(string gameZone)
 	{
-		// Cast to int so any non-zero cobrand counts as a partner build.
-		string cobrandSources = (int)cobrand == 0 ? "simple" : "cobrand";
+		// Any cobrand but simple counts as a partner build.
+		string cobrandSources = cobrand == Cobrands.simple ? "simple" : "cobrand";
 		UtilParking.OpenURL(moreGamesUrl +
 	  		            "?utm_campaign="+CustomUnitySingletonPersistent<LocalDataManager>.Instance.appNameTitle.Replace(" ","_")
 	  		              +"&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content="+cobrandSources+"|"+gameZone);
