@@ -7,11 +7,6 @@ using UnityEngine;
 public class AdColonyCustomManager : PersistentLocalSingleton<AdColonyCustomManager>,AdProviderInterface
 {
 
-	public AdColonyCustomManager()
-		: base()
-	{
-	}
-
     public bool hasBanner()
     {
         return false;

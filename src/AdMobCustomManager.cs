@@ -10,11 +10,6 @@ public class AdMobCustomManager : PersistentLocalSingleton<AdMobCustomManager> ,
 	private int bannerId = 0;
 	private bool isInterstitialLoaded = false;
 	private System.Action onCloseInterstitial;
-	public AdMobCustomManager()
-		: base()
-	{
-	}
-
 	/// <summary>
 	/// Handlers are attached before Init and the first load so the first load's result is not
 	/// missed.

@@ -7,11 +7,6 @@ using UnityEngine;
 public class AddAppterManager : PersistentLocalSingleton<AddAppterManager>,AdProviderInterface
 {
 
-	public AddAppterManager()
-		: base()
-	{
-	}
-
 	protected override void CustomStart ()
 	{
 	}

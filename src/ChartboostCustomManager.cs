@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ChartboostCustomManager : PersistentLocalSingleton<ChartboostCustomManager>, AdProviderInterface
 {
-	public ChartboostCustomManager() : base()
-	{
-	}
-
 	protected override void Start ()
 	{
 		if(Application.isEditor)

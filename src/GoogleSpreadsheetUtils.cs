@@ -47,7 +47,7 @@ using Newtonsoft.Json;
         }
 
 		/// <summary>
-		/// Not read by any code shown here.
+		/// Not read anywhere.
 		/// </summary>
 		private const bool SKIP_LOAD_FROM_WEB = true;		
 		private const string webServiceUrl = "https://script.google.com/macros/s/YOUR_SCRIPT_ID/exec";

@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class InMobiCustomManager : PersistentLocalSingleton<VungleCustomManager>, AdProviderInterface
 {
-	public InMobiCustomManager() : base()
-	{
-	}
-
 
 	public bool hasBanner()
 	{
