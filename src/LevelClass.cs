@@ -28,8 +28,8 @@ public class LevelClass : MonoBehaviour {
 	float winTimer;
 
 	/// <summary>
-	/// Focuses only the first spot, resets the time scale and puts truck and trailer at the start
-	/// point before the speed upgrade is applied.
+	/// Focuses only the first spot, resets the time scale, puts truck and trailer at the start
+	/// point with the truck's crash check on, then applies the speed upgrade.
 	/// </summary>
 	public void initialize() {
 		currentSpotIndex = 0;
@@ -41,6 +41,8 @@ public class LevelClass : MonoBehaviour {
 		var startTransform = startPoint.transform;
 		game.playerCar.transform.position = startTransform.position;
 		game.playerCar.transform.eulerAngles = startTransform.eulerAngles;
+		// A pause after a hit ends with its coroutine, which leaving the level stops.
+		game.playerCar.GetComponent<CarCollider>().enabled = true;
 		game.trailerCar.transform.eulerAngles = new Vector3(0.0f, game.playerCar.transform.eulerAngles.y, 0.0f);
 
 		float distance = 11.0f;

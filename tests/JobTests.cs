@@ -149,6 +149,10 @@ public class JobTests {
 		Play.run("click Play", "hold Gas", "release Gas", "crash 5", "wait 4", "crash 5", "wait 4", "crash 5", "click Restart");
 		Assert.Equal(GameHud.ParkingState.Init, Play.hud.currentState);
 		Assert.Equal(3, Play.hud.health);
+		// Restarted within the pause after the last hit: the new level counts its hits.
+		Play.run("hold Gas", "release Gas", "crash 5", "wait 4", "crash 5", "wait 4", "crash 5");
+		Assert.Contains("FailPanel: You crashed!", Play.screen);
+		Play.run("click Restart");
 		Play.run("click Pause", "click Abandon", "click Garage");
 		Assert.StartsWith("Screen: Garage", Play.screen);
 		Play.run("click Play", "click Pause", "click Abandon", "click Levels");
